@@ -48,7 +48,7 @@ namespace DalnoTia.Entry
 
         private void initEventHandler()
         {
-            if (1000 < (Environment.TickCount - initTickCount))
+            if (1000 < (uint)(Environment.TickCount - initTickCount))
             {
                 CALTETIXEcoModePlugin.InitDllCommand();
             }
