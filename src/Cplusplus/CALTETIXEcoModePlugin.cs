@@ -29,7 +29,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
             return responseObj.CreateResponseObject();
         }
@@ -45,7 +45,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
             return responseObj.CreateResponseObject();
         }
@@ -62,7 +62,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
             return responseObj.CreateResponseObject();
         }
@@ -80,7 +80,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
             return responseObj.CreateResponseObject();
         }
@@ -97,7 +97,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
             return responseObj.CreateResponseObject();
         }
@@ -114,7 +114,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
             return responseObj.CreateResponseObject();
         }
@@ -131,7 +131,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
             return responseObj.CreateResponseObject();
         }
@@ -148,7 +148,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
             return responseObj.CreateResponseObject();
         }
@@ -165,7 +165,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
             return responseObj.CreateResponseObject();
         }
@@ -182,7 +182,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
 
             return responseObj.CreateResponseObject();
@@ -200,7 +200,7 @@ namespace DalnoTia.Cplusplus
             {
                 responseObj.Code = ex.HResult;
                 responseObj.Desc = ex.StackTrace + "\r\n Message: " + ex.Message;
-                LogUtil.Logger.Error(responseObj.Desc);
+                Logger.Error(responseObj.Desc);
             }
             return responseObj.CreateResponseObject();
         }
@@ -215,7 +215,7 @@ namespace DalnoTia.Cplusplus
             }
             catch (Exception ex)
             {
-                LogUtil.Logger.Error($"{ex.StackTrace}\r\n Message: {ex.Message} Code {ex.HResult}");
+                Logger.Error($"{ex.StackTrace}\r\n Message: {ex.Message} Code {ex.HResult}");
             }
             return info.CreateResponseObject();
         }

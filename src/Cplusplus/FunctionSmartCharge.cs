@@ -123,7 +123,7 @@ namespace DalnoTia.Cplusplus
                 nAutoModeSmartCharge = request.nAutoModeSmartCharge
             };
             // 通过C函数获取数据
-            LogUtil.Logger.Error($"111--- data.nEnable :{data.nEnable}, data.nType {data.nType}");
+            Logger.Error($"111--- data.nEnable :{data.nEnable}, data.nType {data.nType}");
             FunctionSmartChargeData(ref data);
             // 赋值返回结果
             info.nEnable = data.nEnable;

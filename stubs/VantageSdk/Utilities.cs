@@ -24,14 +24,6 @@ namespace Lenovo.VantageService.Utilities.LogUtil
             writer?.WriteLine("ERROR " + message);
         }
     }
-
-    /// <summary>Lets code that imports this namespace write LogUtil.Logger, reaching the same logger.</summary>
-    public static class LogUtil
-    {
-        public sealed class Logger : Lenovo.VantageService.Utilities.LogUtil.Logger
-        {
-        }
-    }
 }
 
 namespace Lenovo.VantageService.Utilities.LogUtil.Writers
