@@ -39,7 +39,7 @@ namespace DalnoTia.Cplusplus
             TestFunctionCommand cmd = new TestFunctionCommand();
             try
             {
-                responseObj = cmd.TestFcuntion(request);
+                responseObj = cmd.TestFunction(request);
             }
             catch (Exception ex)
             {

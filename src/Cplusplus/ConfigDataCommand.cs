@@ -70,14 +70,14 @@ namespace DalnoTia.Cplusplus
             return info;
         }
 
-        private void CopyUserModeList( IList<EcoModeInformation> inof , List<ECO_MODE_INFORMATION> config)
+        private void CopyUserModeList( IList<EcoModeInformation> userModeList , List<ECO_MODE_INFORMATION> config)
         {
-            inof.Clear();
+            userModeList.Clear();
             foreach (ECO_MODE_INFORMATION infoConfig in config)
             {
                 EcoModeInformation info = new EcoModeInformation();
                 CopyEcoModeInformation(info, infoConfig);
-                inof.Add(info);
+                userModeList.Add(info);
             }
         }
 

@@ -10,7 +10,7 @@ namespace DalnoTia.Cplusplus
         static extern void TestFunction(int a, int b, ref RETURN_RESULT ret);
 
 
-        public TestFunctionResponse TestFcuntion(TestFunctionRequest request)
+        public TestFunctionResponse TestFunction(TestFunctionRequest request)
         {
             var responseObj = new TestFunctionResponse();
             RETURN_RESULT ret = new RETURN_RESULT();
