@@ -47,8 +47,7 @@ namespace DalnoTia.ContractHandlers
         public static Response HotkeyResetDefaultCommand(string payload, Action<Response> progresscallback)
         {
             // 第二次查询会报错，传入的request没有其他参数，为了可以重用代码，这里先单独写一个
-            var result = Cplusplus.CALTETIXEcoModePlugin.SetHotkeyResetDefault();
-            return result;
+            return Cplusplus.CALTETIXEcoModePlugin.SetHotkeyResetDefault();
         }
 
         public static Response SetHotkeySetIndicatorRequestCommand(string payload, Action<Response> progresscallback)

@@ -16,8 +16,7 @@ namespace DalnoTia.Cplusplus
 
             settingInfo.LowBatteryEnable = request.LowBatteryEnable;
             settingInfo.LowBatteryThreshold = request.LowBatteryThreshold;
-            bool result = SetBatteryThresholdCommand(settingInfo);
-            return result;
+            return SetBatteryThresholdCommand(settingInfo);
         }
 
     }

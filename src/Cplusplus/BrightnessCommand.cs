@@ -18,8 +18,7 @@ namespace DalnoTia.Cplusplus
             settingInfo.PowerScheme = new Guid(data.PowerScheme);
             settingInfo.BrightnessEnable = data.BrightnessEnable;
             settingInfo.BrightnessLevel = data.BrightnessLevel;
-            bool result = SetBrightnessCommand(settingInfo);
-            return result;
+            return SetBrightnessCommand(settingInfo);
         }
 
     }

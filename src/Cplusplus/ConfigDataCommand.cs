@@ -84,9 +84,9 @@ namespace DalnoTia.Cplusplus
         public static void CopyEcoModeInformation( EcoModeInformation info,  ECO_MODE_INFORMATION config)
         {
              info.id = config.id.ToString();
-             info.bActivePowerPlan = config.bActivePowerPlan == 1 ? true : false;
-             info.bNoUse = config.bNoUse == 1 ? true : false;
-             info.bStandardPowerPlan = config.bStandardPowerPlan == 1 ? true : false;
+             info.bActivePowerPlan = config.bActivePowerPlan == 1;
+             info.bNoUse = config.bNoUse == 1;
+             info.bStandardPowerPlan = config.bStandardPowerPlan == 1;
              info.dwBrightnessMonitor = config.dwBrightnessMonitor;
              info.dwBrightnessMonitorEnable = config.dwBrightnessMonitorEnable;
              info.dwIconNo = config.dwIconNo;
@@ -99,7 +99,7 @@ namespace DalnoTia.Cplusplus
 
         private void CopyPeakCutInformation(PeakCutInformation info, ref PEAKCUT_INFORMATION config)
         {
-            info.bPeakCutEnable = config.bPeakCutEnable == 1 ? true : false;
+            info.bPeakCutEnable = config.bPeakCutEnable == 1;
             info.endLv2Time = config.endLv2Time.toString();
             info.endUseDate = config.endUseDate.toString();
             info.startLv2Time = config.startLv2Time.toString();

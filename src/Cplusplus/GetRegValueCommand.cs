@@ -12,9 +12,7 @@ namespace DalnoTia.Cplusplus
              
             GetRegValueResponse response = new GetRegValueResponse();
 
-            string stringValue = (string)Microsoft.Win32.Registry.GetValue(request.keyname, request.valuename, "");
-
-            response.value = stringValue;
+            response.value = (string)Microsoft.Win32.Registry.GetValue(request.keyname, request.valuename, "");
 
             return response;
         }

@@ -51,7 +51,7 @@ namespace DalnoTia.Cplusplus
 
             responseObj.UserModeList.Clear();
             int count = 0;
-            for (var i = 0; i < result.VectorListCount; i += 30)
+            for (var i = 0; i < result.VectorListCount; i += ConfigDataCommand.vectorDataMaxCount)
             {
                 QueryStatusGetVectorListCommand(ref eci, ref count);
                 for (var j = 0; j < count; j++)
