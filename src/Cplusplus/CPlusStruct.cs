@@ -171,7 +171,7 @@ namespace DalnoTia.Cplusplus
     [StructLayout(LayoutKind.Sequential)]
     public struct ECO_MODE_INFORMATION_SECTION
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ConfigDataCommand.vectorDataMaxCount)]
         public ECO_MODE_INFORMATION[] section;
     }
     /// <summary>
